@@ -63,10 +63,9 @@ namespace Torvoza.Report.Client.BaseInfo.Tests
             panel.Initialize();
             Pick(panel, Find<ButtonEditSelect>(panel, "bteSelectWarehouse"), delegate(Form form)
             {
-                DataGridView grid = Find<DataGridView>(form, "grid");
-                grid.ClearSelection();
-                grid.Rows[0].Selected = true;
-                grid.Rows[2].Selected = true;
+                ListView list = Find<ListView>(form, "list");
+                list.Items[0].Selected = true;
+                list.Items[2].Selected = true;
             });
             DataTable condition = panel.GetCondition().Tables["Warehouse_No"];
             Assert.Equal(QueryManager.ConditionType.ValueBetween, condition.ExtendedProperties[QueryManager.ConditionTypeKey]);

@@ -13,34 +13,33 @@ namespace Torvoza.Eip.Controls
     /// </summary>
     public abstract class QueryBase : UserControl
     {
-        private readonly DataGridView grid = new DataGridView();
-        private readonly string keyField;
-        private readonly string nameField;
+        private readonly string fields;
+        private readonly ListView list = new ListView();
         private readonly string table;
 
         protected QueryBase(string table, string keyField, string nameField)
         {
             this.table = table;
-            this.keyField = keyField;
-            this.nameField = nameField;
-            this.grid.Name = "grid";
-            this.grid.Dock = DockStyle.Fill;
-            this.grid.ReadOnly = true;
-            this.grid.AllowUserToAddRows = false;
-            this.grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            this.grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            base.Controls.Add(this.grid);
+            this.fields = keyField + ", " + nameField;
+            this.list.Name = "list";
+            this.list.Dock = DockStyle.Fill;
+            this.list.View = View.Details;
+            this.list.FullRowSelect = true;
+            this.list.HideSelection = false;
+            this.list.Columns.Add(keyField, 160);
+            this.list.Columns.Add(nameField, 240);
+            base.Controls.Add(this.list);
         }
 
         public bool MultiSelect
         {
             get
             {
-                return this.grid.MultiSelect;
+                return this.list.MultiSelect;
             }
             set
             {
-                this.grid.MultiSelect = value;
+                this.list.MultiSelect = value;
             }
         }
 
@@ -48,17 +47,20 @@ namespace Torvoza.Eip.Controls
         {
             get
             {
-                return this.grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(row => row.Index).Select(row => ConvertService.ConvertToString(row.Cells[this.keyField].Value)).ToArray();
+                return this.list.SelectedItems.Cast<ListViewItem>().Select(item => item.Text).ToArray();
             }
         }
 
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            DataSet data = Generic.GetTableData(this.table, this.keyField + ", " + this.nameField, "");
+            DataSet data = Generic.GetTableData(this.table, this.fields, "");
             if (data != null)
             {
-                this.grid.DataSource = data.Tables[0];
+                foreach (DataRow row in data.Tables[0].Rows)
+                {
+                    this.list.Items.Add(new ListViewItem(new string[] { ConvertService.ConvertToString(row[0]), ConvertService.ConvertToString(row[1]) }));
+                }
             }
         }
     }

@@ -5,6 +5,7 @@ namespace DevExpress.XtraEditors
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraEditors.Repository;
     using System;
+    using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
 
@@ -43,6 +44,7 @@ namespace DevExpress.XtraEditors
                 control.Text = button.Kind == ButtonPredefines.Combo ? "▼" : "...";
                 control.Dock = DockStyle.Right;
                 control.Width = 24;
+                control.Font = new Font(control.Font.FontFamily, 6f);
                 control.Click += delegate
                 {
                     if (this.ButtonClick != null)
