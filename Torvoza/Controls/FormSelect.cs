@@ -16,11 +16,9 @@ namespace Torvoza.Controls
         public FormSelect()
         {
             Button ok = new Button();
-            ok.Name = "btnOK";
             ok.Text = "确定";
             ok.DialogResult = DialogResult.OK;
             Button cancel = new Button();
-            cancel.Name = "btnCancel";
             cancel.Text = "取消";
             cancel.DialogResult = DialogResult.Cancel;
             FlowLayoutPanel buttons = new FlowLayoutPanel();
