@@ -69,7 +69,6 @@ namespace Torvoza.Report.Client.BaseInfo
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(GoodsColor));
             this.groupControl1 = new GroupControl();
             this.tableLayoutPanel1 = new TableLayoutPanel();
             this.label1 = new Label();

@@ -98,7 +98,6 @@ namespace Torvoza.Report.Client.BaseInfo
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(Location));
             this.groupControl1 = new GroupControl();
             this.tableLayoutPanel1 = new TableLayoutPanel();
             this.label1 = new Label();
