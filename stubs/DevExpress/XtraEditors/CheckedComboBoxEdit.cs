@@ -68,6 +68,10 @@ namespace DevExpress.XtraEditors
             };
             ToolStripDropDown dropDown = new ToolStripDropDown();
             dropDown.Items.Add(new ToolStripControlHost(list));
+            dropDown.Closed += delegate
+            {
+                dropDown.Dispose();
+            };
             dropDown.Show(this, 0, base.Height);
         }
     }
